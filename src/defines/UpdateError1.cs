@@ -1,0 +1,11 @@
+namespace file_upload_v2019.defines
+{
+    public class UpdateError1
+    {
+        /// <summary>
+        /// Ties an error message to the id of the record that failed.
+        /// </summary>
+        public int id { get; set; }
+        public string message { get; set; }
+    }
+}

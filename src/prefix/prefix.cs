@@ -1,0 +1,207 @@
+using file_upload_v2019.defines;
+using file_upload_v2019.modules.components;
+using System.Collections.Generic;
+
+namespace file_upload_v2019.prefix
+{
+    public class App
+    {
+        public static string clientId = "YOUR_CLIENT_ID";
+    }
+    public class DefaultNetWork
+    {
+        public static string getDefault()
+        {
+            try
+            {
+                string v = Storage.Read("default.network");
+                if (v == null) return "";
+                return v;
+            }
+            catch
+            {
+            }
+            return "";
+        }
+        public static void setDefault(string value)
+        {
+            try
+            {
+                Storage.Write(value, "default.network");
+            }
+            catch
+            {
+            }
+        }
+    }
+    public class FtpConfigure
+    {
+        public static string host = "203.0.113.43";
+        public static int port = 21211;
+        public static string root = "/cb";
+        public static string username = "YOUR_FTP_USER";
+        public static string password = "YOUR_FTP_PASSWORD";
+    }
+
+    public class Search
+    {
+        public static List<string> fields = new List<string> { "db_name", "ref_domain" };
+        public static List<string> logics = new List<string> { "=", "like" };
+        public static List<SearchCondition> codes = new List<SearchCondition> {
+            new SearchCondition("dl_status","=",0, "不下载"),
+            new SearchCondition("dl_status","=",1, "可以下载，等待下载工具自动下载"),
+            new SearchCondition("dl_status","=",2, "正在下载"),
+            new SearchCondition("dl_status","=",3, "测试用数据"),
+            new SearchCondition("dl_status","=",4, "下载错误"),
+            new SearchCondition("dl_status","=",8, "下载完成"),
+            new SearchCondition("dl_status","=",9, "文件在服务器已存在"),
+            new SearchCondition("dl_status","=",16, "质检完成,已上传到服务器"),
+            new SearchCondition("dl_status","!=",16, "未传到服务器的"),
+
+        };
+    }
+    public class Uri
+    {
+        /**
+         *  服务器的IP
+         */
+        private static string local_server = "192.168.1.111";
+        /**
+         *  局域网内可以访问的URL
+         */
+        private static string fetch_intranet = "http://192.168.1.141:8905/storm/upload/search";
+        /**
+         *  互联网可以访问的URL
+         */
+        private static string fetch_internet = "http://203.0.113.47:8905/storm/upload/search";
+        /**
+         *  局域网内可以访问的URL
+         */
+        private static string update_intranet = "http://192.168.1.141:51029/api/storm/update";
+        /**
+         *  互联网可以访问的URL
+         */
+        private static string update_internet = "http://203.0.113.47:51029/api/storm/update";
+        /**
+         * 局域网内可以访问的URL
+         */
+        private static string fetch_table_intranet = "http://192.168.1.141:8905/m/storm/all";
+        /**
+         * 互联网可以访问的URL
+         */
+        private static string fetch_table_internet = "http://203.0.113.47:8905/m/storm/all";
+
+        /**
+         *  局域网内可以访问的URL
+         *  检查文件是否存在
+         */
+        private static string check_file_md5_url_intranet = "http://192.168.1.143:51131/md5/exist/";
+        /**
+         *  互联网可以访问的URL
+         *  检查文件是否存在
+         */
+        private static string check_file_md5_url_internet = "http://203.0.113.46:51131/md5/exist/";
+        /**
+         *  局域网内可以访问的URL
+         *  上传文件的MD5三元组
+         */
+        private static string add_file_md5_url_intranet = "http://192.168.1.143:51131/md5/add/";
+        /**
+         *  互联网可以访问的URL
+         *  上传文件的MD5三元组
+         */
+        private static string add_file_md5_url_internet = "http://203.0.113.46:51131/md5/add/";
+
+        /**
+         *  用户登录
+         */
+        public static string user_login_url = "http://203.0.113.155:8307/login/pwd";
+
+        // 分享名称
+        private static string share_storage_path = @"\\" + local_server + @"\cb";
+     
+
+        public static string getLocalStoragePath()
+        {
+            return share_storage_path;
+        }
+
+        public static string getLocalStorageServer()
+        {
+            return local_server;
+        }
+
+        public static string getFetchUrl()
+        {
+            
+            if (rt.availableFtpConnection)
+            {
+                return fetch_internet;
+            } else
+            {
+                return fetch_intranet;
+            }
+            
+        }
+        public static string getFetchTableUrl()
+        {
+
+            if (rt.availableFtpConnection)
+            {
+                return fetch_table_internet;
+            }
+            else
+            {
+                return fetch_table_intranet;
+            }
+
+        }
+
+        public static string getUpdateUrl()
+        {
+
+            if (rt.availableFtpConnection)
+            {
+                return update_internet;
+            }
+            else
+            {
+                return update_intranet;
+            }
+
+        }
+
+        public static string getAddFileMd5Url()
+        {
+
+            if (rt.availableFtpConnection)
+            {
+                return add_file_md5_url_internet;
+            }
+            else
+            {
+                return add_file_md5_url_intranet;
+            }
+
+        }
+        public static string getCheckFileMd5Url()
+        {
+
+            if (rt.availableFtpConnection)
+            {
+                return check_file_md5_url_internet;
+            }
+            else
+            {
+                return check_file_md5_url_intranet;
+            }
+
+        }
+    }
+
+    public class User
+    {
+        public static string ShareUserName = "YOUR_SHARE_USER";
+        public static string SharePassword = "YOUR_SHARE_PASSWORD";
+    }
+}

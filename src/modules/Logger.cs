@@ -28,7 +28,7 @@ namespace file_upload_v2019.modules
                     swLogger.Flush();
                     swLogger.Close();
                 }
-                Directory.CreateDirectory(logFile.Substring(0, logFile.LastIndexOf("\\")));
+                Directory.CreateDirectory(Path.GetDirectoryName(logFile));
                 LogFile = logFile;
                 swLogger = new StreamWriter(logFile, true);
             } else

@@ -71,7 +71,8 @@ namespace file_upload_v2019.modules
 
         internal static void BindDataToListView()
         {
-            listView.Items.Clear();
+            // Items.Clear throws in virtual mode, which the first search leaves on.
+            if (!listView.VirtualMode) listView.Items.Clear();
             rt.lvis = null;
             // Each record's JSON columns are unpacked into flat fields. A column that is absent or
             // yields null falls back to the defaults below, so every row has the same columns.

@@ -125,7 +125,7 @@ namespace file_upload_v2019.modules.components
             {
                 string remotePath = prefix.FtpConfigure.root + remoteFilePath.Replace("\\", "/");
                 // This overwrites existing remote files, and it assumes rt.ftpClient is set.
-                rt.ftpClient.UploadFile(localFilePath, remotePath, FtpExists.Overwrite);
+                rt.ftpClient.UploadFile(localFilePath, remotePath, FtpRemoteExists.Overwrite);
                 Logger.log("上传成功");
                 return "";
             }

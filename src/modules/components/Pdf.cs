@@ -75,10 +75,10 @@ namespace file_upload_v2019.modules.components
         {
             int num = -1;
             string pdfContentAll = GetAllContent();
-            // Words are runs split on spaces only, so newlines join adjacent words; text with
+            // Words are runs split on any whitespace, spaces and newlines alike; text with
             // nothing extracted gives -1.
             num = string.IsNullOrEmpty(pdfContentAll) ?
-                -1 : pdfContentAll.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Length;
+                -1 : pdfContentAll.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Length;
             return num;
         }
 

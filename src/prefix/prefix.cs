@@ -36,7 +36,7 @@ namespace file_upload_v2019.prefix
     }
     public class FtpConfigure
     {
-        public static string host = "203.0.113.43";
+        public static string host = Properties.Settings.Default.host;
         public static int port = 21211;
         public static string root = "/cb";
         public static string username = "YOUR_FTP_USER";
@@ -65,57 +65,57 @@ namespace file_upload_v2019.prefix
         /**
          *  服务器的IP
          */
-        private static string local_server = "192.168.1.111";
+        private static string local_server = Properties.Settings.Default.local_server;
         /**
          *  局域网内可以访问的URL
          */
-        private static string fetch_intranet = "http://192.168.1.141:8905/storm/upload/search";
+        private static string fetch_intranet = Properties.Settings.Default.fetch_intranet;
         /**
          *  互联网可以访问的URL
          */
-        private static string fetch_internet = "http://203.0.113.47:8905/storm/upload/search";
+        private static string fetch_internet = Properties.Settings.Default.fetch_internet;
         /**
          *  局域网内可以访问的URL
          */
-        private static string update_intranet = "http://192.168.1.141:51029/api/storm/update";
+        private static string update_intranet = Properties.Settings.Default.update_intranet;
         /**
          *  互联网可以访问的URL
          */
-        private static string update_internet = "http://203.0.113.47:51029/api/storm/update";
+        private static string update_internet = Properties.Settings.Default.update_internet;
         /**
          * 局域网内可以访问的URL
          */
-        private static string fetch_table_intranet = "http://192.168.1.141:8905/m/storm/all";
+        private static string fetch_table_intranet = Properties.Settings.Default.fetch_table_intranet;
         /**
          * 互联网可以访问的URL
          */
-        private static string fetch_table_internet = "http://203.0.113.47:8905/m/storm/all";
+        private static string fetch_table_internet = Properties.Settings.Default.fetch_table_internet;
 
         /**
          *  局域网内可以访问的URL
          *  检查文件是否存在
          */
-        private static string check_file_md5_url_intranet = "http://192.168.1.143:51131/md5/exist/";
+        private static string check_file_md5_url_intranet = Properties.Settings.Default.check_file_md5_url_intranet;
         /**
          *  互联网可以访问的URL
          *  检查文件是否存在
          */
-        private static string check_file_md5_url_internet = "http://203.0.113.46:51131/md5/exist/";
+        private static string check_file_md5_url_internet = Properties.Settings.Default.check_file_md5_url_internet;
         /**
          *  局域网内可以访问的URL
          *  上传文件的MD5三元组
          */
-        private static string add_file_md5_url_intranet = "http://192.168.1.143:51131/md5/add/";
+        private static string add_file_md5_url_intranet = Properties.Settings.Default.add_file_md5_url_intranet;
         /**
          *  互联网可以访问的URL
          *  上传文件的MD5三元组
          */
-        private static string add_file_md5_url_internet = "http://203.0.113.46:51131/md5/add/";
+        private static string add_file_md5_url_internet = Properties.Settings.Default.add_file_md5_url_internet;
 
         /**
          *  用户登录
          */
-        public static string user_login_url = "http://203.0.113.155:8307/login/pwd";
+        public static string user_login_url = Properties.Settings.Default.user_login_url;
 
         // 分享名称
         private static string share_storage_path = @"\\" + local_server + @"\cb";

@@ -123,7 +123,8 @@ namespace file_upload_v2019.modules
         internal static void tsslMessage_DoubleClick(object sender, EventArgs e)
         {
             string log_path = Logger.getPath();
-            Process.Start(log_path);
+            // The folder goes to Explorer by name: Mono's shell execution never reaches an opener.
+            Process.Start("explorer.exe", log_path);
         }
 
         internal static void tbDateTo_TextChanged(object sender, EventArgs e)

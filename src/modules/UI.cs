@@ -139,10 +139,11 @@ namespace file_upload_v2019.modules
             }).ToList();
             // Virtual mode pulls rows from rt.lvis on demand, so the list size must match the
             // number of built items.
+            // The handler goes on first: Mono retrieves items as soon as the size is set.
+            listView.RetrieveVirtualItem += ListView_RetrieveVirtualItem;
             listView.VirtualMode = true;
             listView.VirtualListSize = rt.data.Count();
             listView.Invalidate();
-            listView.RetrieveVirtualItem += ListView_RetrieveVirtualItem;
         }
 
         private static void ListView_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)

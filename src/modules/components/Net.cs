@@ -25,8 +25,11 @@ namespace file_upload_v2019.modules.components
             {
                 HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
                 Stream responseStream = httpWebResponse.GetResponseStream();
-                StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8);
-                text = streamReader.ReadToEnd();
+                // Closing the reader hands the connection back; Mono keeps it until then.
+                using (StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8))
+                {
+                    text = streamReader.ReadToEnd();
+                }
                 return text;
             }
             catch (Exception ex)

@@ -1,0 +1,59 @@
+using file_upload_v2019.modules.upload;
+using Xunit;
+
+namespace file_upload_v2019.Tests
+{
+    public class ConnectionTests
+    {
+        [Fact]
+        public void FtpIsTriedFirstWhenNoKindIsSaved()
+        {
+            using (FormMain main = Hosts.OpenMain(""))
+            {
+                Assert.True(rt.availableFtpConnection);
+                Assert.False(rt.availableShareConnection);
+                Assert.Equal("ftp", prefix.DefaultNetWork.getDefault());
+                Assert.IsType<UploadFtpImpl>(ConnectFactory.CreateConnection());
+            }
+        }
+
+        [Fact]
+        public void ShareIsTakenWhenFtpIsDown()
+        {
+            int port = prefix.FtpConfigure.port;
+            prefix.FtpConfigure.port = 1;
+            try
+            {
+                using (FormMain main = Hosts.OpenMain(""))
+                {
+                    Assert.True(rt.availableShareConnection);
+                    Assert.False(rt.availableFtpConnection);
+                    Assert.Equal("share", prefix.DefaultNetWork.getDefault());
+                    Assert.IsType<UploadShareImpl>(ConnectFactory.CreateConnection());
+                }
+            }
+            finally
+            {
+                prefix.FtpConfigure.port = port;
+            }
+        }
+
+        [Fact]
+        public void SavedKindIsTriedFirstAndTheTestButtonSwitches()
+        {
+            using (FormMain main = Hosts.OpenMain("share"))
+            {
+                Assert.True(rt.availableShareConnection);
+
+                main.btnTestNetwork.PerformClick();
+                Assert.True(rt.availableFtpConnection);
+                Assert.False(rt.availableShareConnection);
+                Assert.Equal("测试完成网络", main.tsslMessage.Text);
+
+                main.btnTestNetwork.PerformClick();
+                Assert.True(rt.availableShareConnection);
+                Assert.False(rt.availableFtpConnection);
+            }
+        }
+    }
+}

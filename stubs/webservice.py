@@ -108,9 +108,6 @@ class Handler(BaseHTTPRequestHandler):
                 return self.answer(200, login(body))
         self.answer(404, {"status": 404, "message": "not found: " + self.path})
 
-    # Net.GetResult sends its method as "get"
-    do_get = do_GET
-
 
 if __name__ == "__main__":
     with open(sys.argv[1], encoding="utf-8") as f:

@@ -28,6 +28,7 @@ namespace file_upload_v2019.Tests
         [Fact]
         public void DoubleClickOnTheStatusMessageHandsTheLogFolderToTheOpener()
         {
+            Directory.CreateDirectory(Hosts.Files);
             string opened = Path.Combine(Hosts.Files, "explorer-" + Guid.NewGuid() + ".log");
             Environment.SetEnvironmentVariable("EXPLORER_LOG", opened);
             using (FormMain main = Hosts.OpenMain())

@@ -78,6 +78,8 @@ namespace file_upload_v2019.Tests
         /// </summary>
         public static FormMain OpenMain(string defaultNetwork = "")
         {
+            // The program's first log line makes its data folder before anything is saved there.
+            Directory.CreateDirectory(Folder.getAppDataPath());
             prefix.DefaultNetWork.setDefault(defaultNetwork);
             rt.availableFtpConnection = rt.availableShareConnection = rt.working = false;
             rt.table = rt.search_status_field = rt.search_status_logic = rt.search_status_code = "";

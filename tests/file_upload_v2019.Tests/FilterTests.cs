@@ -1,5 +1,8 @@
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using file_upload_v2019.defines;
+using file_upload_v2019.modules;
 using Xunit;
 
 namespace file_upload_v2019.Tests
@@ -30,6 +33,31 @@ namespace file_upload_v2019.Tests
                 Assert.Equal(new[] { "请选择", "=", "like" }, main.cbLogic.Items.Cast<ComboBoxItem>().Select(i => i.text));
                 main.cbLogic.SelectedIndex = 2;
                 Assert.Equal("like", rt.search_field_logic);
+            }
+        }
+
+        [Fact]
+        public void ABlankTableListLeavesOnlyThePrompt()
+        {
+            Hosts.SignIn().Dispose();
+            using (HttpListener blank = new HttpListener())
+            using (FormMain main = Hosts.OpenMain())
+            {
+                blank.Prefixes.Add("http://127.0.0.1:18906/");
+                blank.Start();
+                blank.BeginGetContext(r => blank.EndGetContext(r).Response.Close(), null);
+                FieldInfo url = typeof(prefix.Uri).GetField(rt.availableFtpConnection ? "fetch_table_internet" : "fetch_table_intranet", BindingFlags.NonPublic | BindingFlags.Static);
+                object served = url.GetValue(null);
+                url.SetValue(null, "http://127.0.0.1:18906/");
+                try
+                {
+                    UI.BindTableList(main.cbTable);
+                }
+                finally
+                {
+                    url.SetValue(null, served);
+                }
+                Assert.Equal(new[] { "请选择" }, main.cbTable.Items.Cast<ComboBoxItem>().Select(i => i.text));
             }
         }
     }

@@ -63,12 +63,13 @@ namespace file_upload_v2019.modules.fetch
                 string url = Uri.getFetchTableUrl();
                 string result = Net.GetResult(url);
                 var ret = components.Serialization.IntoList<DataTable>(result);
-                return ret;
+                // A blank reply gives null from IntoList, and errors below an empty list, so
+                // getMyTables can filter without a null check.
+                return ret ?? new List<DataTable>();
             }
             catch (Exception e)
             {
                 Logger.log("获取数据表出错, " + e.Message);
-                // Errors give an empty list, so getMyTables can filter without a null check.
                 return new List<DataTable>();
             }
         }

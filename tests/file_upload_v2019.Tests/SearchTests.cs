@@ -19,6 +19,9 @@ namespace file_upload_v2019.Tests
                 Hosts.Search(main, status: 9, field: 1, text: "jour%");
                 Assert.Equal(new[] { 1 }, Hosts.ShownIds());
 
+                Hosts.Search(main, field: 1, text: "A&B+C#1");
+                Assert.Equal(new[] { 4 }, Hosts.ShownIds());
+
                 Hosts.Search(main, from: "2019-04-01", to: "2019-05-30");
                 Assert.Equal(new[] { 2, 3 }, Hosts.ShownIds());
                 Assert.Equal(2, main.listView1.VirtualListSize);

@@ -82,7 +82,8 @@ namespace file_upload_v2019.modules.fetch
         }
 
         /// <summary>
-        /// Builds the query from whichever filter parts are filled in; values are not URL-encoded.
+        /// Builds the query from whichever filter parts are filled in; the search text is
+        /// URL-encoded, the other values go as they are.
         /// </summary>
         private static string getQuery(SearchFilter filter)
         {
@@ -103,7 +104,7 @@ namespace file_upload_v2019.modules.fetch
             if (field_v != null)
             {
                 ps.Add("condition_name=" + field_v);
-                ps.Add("condition_value=" + field_q);
+                ps.Add("condition_value=" + System.Uri.EscapeDataString(field_q));
             }
 
             // 状态码查询条件

@@ -1,3 +1,6 @@
+using System.IO;
+using System.Threading.Tasks;
+using file_upload_v2019.modules.components;
 using file_upload_v2019.modules.upload;
 using Xunit;
 
@@ -35,6 +38,24 @@ namespace file_upload_v2019.Tests
             finally
             {
                 prefix.FtpConfigure.port = port;
+            }
+        }
+
+        [Fact]
+        public void APingThatGetsNoReplyTimesOut()
+        {
+            const string ignoreEcho = "/proc/sys/net/ipv4/icmp_echo_ignore_all";
+            string answered = File.ReadAllText(ignoreEcho);
+            File.WriteAllText(ignoreEcho, "1");
+            try
+            {
+                Task<string> ping = Task.Run(() => new Ping().PingHost(prefix.Uri.getLocalStorageServer()));
+                Assert.True(ping.Wait(5000));
+                Assert.Equal("超时", ping.Result);
+            }
+            finally
+            {
+                File.WriteAllText(ignoreEcho, answered);
             }
         }
 

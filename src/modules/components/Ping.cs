@@ -23,8 +23,10 @@ namespace file_upload_v2019.modules.components
 
             // A raw ICMP socket normally needs administrator rights on Windows, so creating it can
             // throw before any packet is built.
-            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Raw, ProtocolType.Icmp);
+            // Closed on every way out of this method.
+            using Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Raw, ProtocolType.Icmp);
             socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, 1000);
+            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 1000);
             // IPAddress.Parse accepts only a literal address here, so a host name throws a
             // FormatException rather than being resolved.
             IPEndPoint iep1 = new IPEndPoint(IPAddress.Parse(host), 0);   //host是传递的目的主机ip
@@ -118,18 +120,29 @@ namespace file_upload_v2019.modules.components
             int timeout_count = 0;
             while (!Receiving)
             {
-                // ReceiveFrom blocks with no receive timeout set, so the 1000 ms check below is
-                // reached only after some data arrives.
-                PacketSize = socket.ReceiveFrom(ReceiveBuffer, 256, SocketFlags.None, ref tmpIpEndPointSender);
+                // ReceiveFrom gives up after the 1000 ms receive timeout when nothing arrives.
+                try
+                {
+                    PacketSize = socket.ReceiveFrom(ReceiveBuffer, 256, SocketFlags.None, ref tmpIpEndPointSender);
+                }
+                catch (SocketException e) when (e.SocketErrorCode == SocketError.TimedOut)
+                {
+                    return "超时";
+                }
+                // The ICMP message follows the IP header, whose length in 4-byte words is the low
+                // half of its first byte.
+                int icmp_start = (ReceiveBuffer[0] & 0x0F) * 4;
 
                 if (PacketSize == SOCKET_ERROR)
                 {
                     return "主机没有响应";
                 }
-                else if (PacketSize > 0)
+                else if (PacketSize > 0 && ReceiveBuffer[icmp_start] == 0
+                    && BitConverter.ToUInt16(ReceiveBuffer, icmp_start + 4) == icmp_pkt.Identifier
+                    && ((IPEndPoint)tmpIpEndPointSender).Address.Equals(iep1.Address))
                 {
-                    // Any received datagram counts as the reply; its type and identifier are not
-                    // compared with the request.
+                    // The raw socket gets all ICMP traffic, on loopback the request itself too, so
+                    // only an echo reply (type 0) from the pinged host with this identifier counts.
                     PingStop = Environment.TickCount - PingStart;
                     return "Reply from " + ep.ToString() + " in " + PingStop + "ms.  Received: " + PacketSize + " Bytes.";
                 }
@@ -141,7 +154,7 @@ namespace file_upload_v2019.modules.components
 
             }
             // Only reached if the loop exits without returning, which the shown returns never
-            // allow, so the socket is left open on every other path.
+            // allow.
             socket.Close();
             return "";
         }

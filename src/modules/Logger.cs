@@ -27,10 +27,15 @@ namespace file_upload_v2019.modules
                 {
                     swLogger.Flush();
                     swLogger.Close();
+                    swLogger = null;
                 }
                 Directory.CreateDirectory(Path.GetDirectoryName(logFile));
                 LogFile = logFile;
-                swLogger = new StreamWriter(logFile, true);
+                // A file that can't be opened now is opened again by the next call.
+                try
+                {
+                    swLogger = new StreamWriter(logFile, true);
+                } catch { }
             } else
             {
                 if (swLogger == null) {

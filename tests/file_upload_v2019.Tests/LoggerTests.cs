@@ -26,6 +26,33 @@ namespace file_upload_v2019.Tests
         }
 
         [Fact]
+        public void ADayWhoseLogIsHeldElsewhereIsWrittenOnceItIsFree()
+        {
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Hosts.Files, Guid.NewGuid().ToString("N")));
+            try
+            {
+                Directory.CreateDirectory(Logger.getPath());
+                string output = Path.Combine(Logger.getPath(), "output.txt");
+                using (new FileStream(output, FileMode.Create, FileAccess.Write, FileShare.None))
+                {
+                    Logger.log("while another holds the file");
+                }
+                string line = "log line " + Guid.NewGuid();
+                Logger.log(line);
+
+                using (var reader = new StreamReader(new FileStream(output, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    Assert.Contains(line, reader.ReadToEnd());
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            }
+        }
+
+        [Fact]
         public void DoubleClickOnTheStatusMessageHandsTheLogFolderToTheOpener()
         {
             Directory.CreateDirectory(Hosts.Files);

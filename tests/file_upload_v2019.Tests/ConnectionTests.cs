@@ -60,6 +60,29 @@ namespace file_upload_v2019.Tests
         }
 
         [Fact]
+        public void ARetestWithBothKindsDownLeavesNoneAvailable()
+        {
+            int port = prefix.FtpConfigure.port;
+            string password = prefix.User.SharePassword;
+            using (FormMain main = Hosts.OpenMain("share"))
+            {
+                prefix.FtpConfigure.port = 1;
+                prefix.User.SharePassword = "wrong";
+                try
+                {
+                    main.btnTestNetwork.PerformClick();
+                }
+                finally
+                {
+                    prefix.FtpConfigure.port = port;
+                    prefix.User.SharePassword = password;
+                }
+                Assert.False(rt.availableShareConnection);
+                Assert.False(rt.availableFtpConnection);
+            }
+        }
+
+        [Fact]
         public void SavedKindIsTriedFirstAndTheTestButtonSwitches()
         {
             using (FormMain main = Hosts.OpenMain("share"))

@@ -90,6 +90,8 @@ namespace file_upload_v2019.modules.components
 
         private static bool initShareConnection()
         {
+            // Each test first marks its kind unavailable, so a failed one never reads as working.
+            rt.availableShareConnection = false;
             Logger.log("测试共享网络(" + prefix.Uri.getLocalStorageServer() + ")...");
             Ping ping = new Ping();
             string reply = ping.PingHost(prefix.Uri.getLocalStorageServer());
@@ -128,10 +130,12 @@ namespace file_upload_v2019.modules.components
         }
         private static bool initFtpConnection()
         {
+            rt.availableFtpConnection = false;
             Logger.log("测试FTP网络(" + prefix.FtpConfigure.host + ")...");
             var client = components.Ftp.connection();
             if (client != null)
             {
+                rt.ftpClient?.Dispose();
                 rt.ftpClient = client;
                 rt.availableFtpConnection = true;
                 rt.availableShareConnection = false;

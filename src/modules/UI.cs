@@ -76,7 +76,7 @@ namespace file_upload_v2019.modules
             rt.lvis = null;
             // Each record's JSON columns are unpacked into flat fields. A column that is absent or
             // yields null falls back to the defaults below, so every row has the same columns.
-            rt.lvis = rt.data.AsParallel().Select(d =>
+            rt.lvis = rt.data.AsParallel().AsOrdered().Select(d =>
             {
                 var source = Serialization.From<SourceJson>(d.source_json);
                 var dj = Serialization.From<List<DbJson>>(d.db_json);

@@ -23,8 +23,8 @@ namespace file_upload_v2019.modules.components
             try
             {
                 // ReadWrite sharing lets the hash be taken while another process has the file
-                // open.
-                FileStream file = new System.IO.FileStream(fileName, FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
+                // open; the using closes it should the read fail.
+                using FileStream file = new System.IO.FileStream(fileName, FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                 MD5 md5 = new MD5CryptoServiceProvider();
                 byte[] retVal = md5.ComputeHash(file);
                 file.Close();

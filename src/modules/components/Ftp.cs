@@ -84,7 +84,7 @@ namespace file_upload_v2019.modules.components
                 try
                 {
                     string remotePath = prefix.FtpConfigure.root + remoteFilePath.Replace("\\", "/");
-                    int size = (int)rt.ftpClient.GetFileSize(remotePath);
+                    long size = rt.ftpClient.GetFileSize(remotePath);
                     // A zero-length remote file counts as missing.
                     return size > 0;
                 }

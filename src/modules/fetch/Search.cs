@@ -97,25 +97,25 @@ namespace file_upload_v2019.modules.fetch
             }
 
             // 查询内容条件
-            string field_v = Strings.getNullString(filter.FieldValue.key);
-            string field_q = Strings.getEmptyString(filter.FieldValue.value);
+            string field_name = Strings.getNullString(filter.FieldValue.key);
+            string field_value = Strings.getEmptyString(filter.FieldValue.value);
             // A field name alone is enough; an empty value is still sent, so it matches on an
             // empty string.
-            if (field_v != null)
+            if (field_name != null)
             {
-                ps.Add("condition_name=" + field_v);
-                ps.Add("condition_value=" + System.Uri.EscapeDataString(field_q));
+                ps.Add("condition_name=" + field_name);
+                ps.Add("condition_value=" + System.Uri.EscapeDataString(field_value));
             }
 
             // 状态码查询条件
-            string status_q = Strings.getNullString(filter.StatusCode.key);
-            string status_v = Strings.getNullString(filter.StatusCode.value);
-            if (status_q != null && status_v != null)
+            string status_name = Strings.getNullString(filter.StatusCode.key);
+            string status_value = Strings.getNullString(filter.StatusCode.value);
+            if (status_name != null && status_value != null)
             {
-                ps.Add("status_name=" + status_q);
+                ps.Add("status_name=" + status_name);
                 // The comparison operator is put in front of the value, e.g. logic ">" and value
                 // "2" give "status_value=>2".
-                ps.Add("status_value=" + filter.StatusCode.logic + status_v);
+                ps.Add("status_value=" + filter.StatusCode.logic + status_value);
 
             }
 

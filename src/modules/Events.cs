@@ -150,7 +150,7 @@ namespace file_upload_v2019.modules
 			{
                 list.Add(idx);
             }
-            UI.ListViewSelectetChanged(list);
+            UI.ListViewSelectedChanged(list);
             tsslSelectedCount.Text = string.Format("选择={0}", list.Count);
             Logger.log(string.Format("选择 {0} 条", list.Count));
         }
@@ -165,7 +165,7 @@ namespace file_upload_v2019.modules
             {
                 list.Add(i);
             }
-            UI.ListViewSelectetChanged(list);
+            UI.ListViewSelectedChanged(list);
             tsslSelectedCount.Text = string.Format("选择={0}", list.Count);
             Logger.log(string.Format("选择={0}", list.Count));
         }

@@ -10,7 +10,7 @@ namespace file_upload_v2019.modules
 {
     /// <summary>
     /// Static helpers that fill the form's drop-down lists and the record list. listView must be
-    /// assigned before BindDataToListView or ListViewSelectetChanged runs.
+    /// assigned before BindDataToListView or ListViewSelectedChanged runs.
     /// </summary>
     public class UI
     {
@@ -127,7 +127,7 @@ namespace file_upload_v2019.modules
                 var i = new ListViewItem();
                 i.Tag = d;
                 i.Text = d.id.ToString();
-                // Column 1 is the chosen flag, rewritten by ListViewSelectetChanged.
+                // Column 1 is the chosen flag, rewritten by ListViewSelectedChanged.
                 i.SubItems.Add("no");
                 i.SubItems.Add(d.db_name);
                 i.SubItems.Add(d.local_path);
@@ -161,7 +161,7 @@ namespace file_upload_v2019.modules
             }
         }
 
-        internal static void ListViewSelectetChanged(List<int> ids)
+        internal static void ListViewSelectedChanged(List<int> ids)
         {
             // ids are row positions in rt.lvis, not record ids. Every row is reset, so earlier
             // marks are cleared.

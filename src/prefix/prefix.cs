@@ -8,7 +8,7 @@ namespace file_upload_v2019.prefix
     {
         public static string clientId = "YOUR_CLIENT_ID";
     }
-    public class DefaultNetWork
+    public class DefaultNetwork
     {
         public static string getDefault()
         {

@@ -15,7 +15,7 @@ namespace file_upload_v2019.Tests
             {
                 Assert.True(rt.availableFtpConnection);
                 Assert.False(rt.availableShareConnection);
-                Assert.Equal("ftp", prefix.DefaultNetWork.getDefault());
+                Assert.Equal("ftp", prefix.DefaultNetwork.getDefault());
                 Assert.IsType<UploadFtpImpl>(ConnectFactory.CreateConnection());
             }
         }
@@ -31,7 +31,7 @@ namespace file_upload_v2019.Tests
                 {
                     Assert.True(rt.availableShareConnection);
                     Assert.False(rt.availableFtpConnection);
-                    Assert.Equal("share", prefix.DefaultNetWork.getDefault());
+                    Assert.Equal("share", prefix.DefaultNetwork.getDefault());
                     Assert.IsType<UploadShareImpl>(ConnectFactory.CreateConnection());
                 }
             }

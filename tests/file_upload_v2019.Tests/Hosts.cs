@@ -80,7 +80,7 @@ namespace file_upload_v2019.Tests
         {
             // The program's first log line makes its data folder before anything is saved there.
             Directory.CreateDirectory(Folder.getAppDataPath());
-            prefix.DefaultNetWork.setDefault(defaultNetwork);
+            prefix.DefaultNetwork.setDefault(defaultNetwork);
             rt.availableFtpConnection = rt.availableShareConnection = rt.working = false;
             rt.table = rt.search_status_field = rt.search_status_logic = rt.search_status_code = "";
             rt.search_field_name = rt.search_field_logic = rt.search_field_text = rt.search_date_from = rt.search_date_to = "";

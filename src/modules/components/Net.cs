@@ -120,7 +120,7 @@ namespace file_upload_v2019.modules.components
                 // stored as the default.
                 rt.availableShareConnection = true;
                 rt.availableFtpConnection = false;
-                prefix.DefaultNetWork.setDefault("share");
+                prefix.DefaultNetwork.setDefault("share");
                 return true;
 
             }
@@ -140,7 +140,7 @@ namespace file_upload_v2019.modules.components
                 rt.availableFtpConnection = true;
                 rt.availableShareConnection = false;
 
-                prefix.DefaultNetWork.setDefault("ftp");
+                prefix.DefaultNetwork.setDefault("ftp");
                 Logger.log("FTP网络正常");
                 return true;
             }
@@ -154,7 +154,7 @@ namespace file_upload_v2019.modules.components
         /// </summary>
         public static bool initConnection()
         {
-            string networkType = prefix.DefaultNetWork.getDefault();
+            string networkType = prefix.DefaultNetwork.getDefault();
             if (networkType == "ftp" || networkType == "")
             {
                 if (!initFtpConnection())

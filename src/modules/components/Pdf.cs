@@ -98,7 +98,7 @@ namespace file_upload_v2019.modules.components
             return sb.ToString();
         }
 
-        #region IDispear成员
+        #region IDisposable成员
         public void Dispose()
         {
             Dispose(true);

@@ -44,7 +44,7 @@ namespace file_upload_v2019.modules.components
 
 
             //创建 ICMP 包头
-            int PacketSYZE = 0;
+            int SendBufferSize = 0;
 
             IcmpPacket icmp_pkt = new IcmpPacket();//包头 封装
             icmp_pkt.Type = ICMP_ECHO;//8 回射
@@ -64,11 +64,11 @@ namespace file_upload_v2019.modules.components
             #endregion
 
             //ICMP包头8个字节加上数据总的字节数
-            PacketSYZE = 8 + PingData;
-            Byte[] send_buffer = new Byte[PacketSYZE];//发送数据缓冲区
+            SendBufferSize = 8 + PingData;
+            Byte[] send_buffer = new Byte[SendBufferSize];//发送数据缓冲区
 
             //Serialize使其成为二进制数据的icmp_pkt
-            PacketSize = Serialize(icmp_pkt, send_buffer, PacketSYZE, PingData);
+            PacketSize = Serialize(icmp_pkt, send_buffer, SendBufferSize, PingData);
 
             // -1 返回错误
             if (PacketSize == -1)
@@ -98,8 +98,8 @@ namespace file_upload_v2019.modules.components
             icmp_pkt.CheckSum = u_cksum;
 
             // 把所有消息打包来发送
-            Byte[] sendbuf = new Byte[PacketSYZE];
-            PacketSize = Serialize(icmp_pkt, sendbuf, PacketSYZE, PingData);
+            Byte[] sendbuf = new Byte[SendBufferSize];
+            PacketSize = Serialize(icmp_pkt, sendbuf, SendBufferSize, PingData);
 
             if (PacketSize == -1)
             {
@@ -107,7 +107,7 @@ namespace file_upload_v2019.modules.components
             }
 
             PingStart = Environment.TickCount;//计时开始
-            if ((PacketSize = socket.SendTo(sendbuf, PacketSYZE, 0, ep)) == SOCKET_ERROR)
+            if ((PacketSize = socket.SendTo(sendbuf, SendBufferSize, 0, ep)) == SOCKET_ERROR)
             {
                 return "Socket Error: cannot send Packet";
             }

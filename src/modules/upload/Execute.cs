@@ -40,7 +40,7 @@ namespace file_upload_v2019.modules.upload
                         // Status 9 marks the record as a duplicate; only this one field is
                         // written, so no remote path or backup is recorded for it.
                         r.dl_status = 9;
-                        string err = onlyUpldateStatus(r);
+                        string err = onlyUpdateStatus(r);
                         if (err == "")
                         {
                             return new UploadResult() { code = 9, message = "MD5重复" };
@@ -170,7 +170,7 @@ namespace file_upload_v2019.modules.upload
         /// </summary>
         /// <param name="r"></param>
         /// <returns></returns>
-        private static string onlyUpldateStatus(DbRecord r)
+        private static string onlyUpdateStatus(DbRecord r)
         {
             Logger.log("md5重复，设置状态为9");
             List<UpdateField> updateFieldList = new List<UpdateField>()

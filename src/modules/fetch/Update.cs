@@ -35,15 +35,15 @@ namespace file_upload_v2019.modules.fetch
                 {
                     // Tries a list of errors first, then a single error object; ret[0] throws on
                     // an empty list, which drops through to the second form.
-                    var ret = Serialization.From<List<UpdateError1>>(resultStr);
+                    var ret = Serialization.From<List<UpdateRecordError>>(resultStr);
                     return $"{id}:{ret[0].message}";
                 }
                 catch
                 {
                     try
                     {
-                        var err2 = Serialization.From<UpdateError2>(resultStr);
-                        return $"{id}:{err2.message}";
+                        var reply = Serialization.From<UpdateErrorReply>(resultStr);
+                        return $"{id}:{reply.message}";
                     }
                     catch { }
                 }

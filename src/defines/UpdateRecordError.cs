@@ -1,6 +1,6 @@
 namespace file_upload_v2019.defines
 {
-    public class UpdateError1
+    public class UpdateRecordError
     {
         /// <summary>
         /// Ties an error message to the id of the record that failed.

@@ -3,7 +3,7 @@ namespace file_upload_v2019.defines
     /// <summary>
     /// Matches an error reply body with string timestamp and status fields.
     /// </summary>
-    public class UpdateError2
+    public class UpdateErrorReply
     {
         public string timestamp { get; set; }
         public string status { get; set; }

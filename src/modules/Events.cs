@@ -204,7 +204,7 @@ namespace file_upload_v2019.modules
                 Logger.log("待上传文件的路径: " + localPath);
                 if (localPath != null && localPath != "")
                 {
-                    uploadFileInfo localFileInfo = LocaleFile.getFileInfo(localPath);
+                    uploadFileInfo localFileInfo = LocalFile.getFileInfo(localPath);
                     if (localFileInfo != null && localFileInfo.file_size > 0)
                     {
                         localFileInfo.ip = localFile.ip;

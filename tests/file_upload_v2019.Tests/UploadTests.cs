@@ -66,7 +66,7 @@ namespace file_upload_v2019.Tests
         {
             string pdf = Pdf("ftp");
             Hosts.PointAt(10, pdf);
-            var local = LocaleFile.getFileInfo(pdf);
+            var local = LocalFile.getFileInfo(pdf);
 
             ListViewItem row = Upload(10);
 
@@ -82,7 +82,7 @@ namespace file_upload_v2019.Tests
         {
             string pdf = Pdf("share");
             Hosts.PointAt(11, pdf);
-            var local = LocaleFile.getFileInfo(pdf);
+            var local = LocalFile.getFileInfo(pdf);
 
             ListViewItem row = Upload(11, defaultNetwork: "share");
 
@@ -100,7 +100,7 @@ namespace file_upload_v2019.Tests
             File.Copy(first, second);
             Hosts.PointAt(12, first);
             Hosts.PointAt(13, second);
-            var local = LocaleFile.getFileInfo(second);
+            var local = LocalFile.getFileInfo(second);
             Assert.Equal("ok", Upload(12).SubItems[7].Text);
 
             ListViewItem row = Upload(13);

@@ -5,14 +5,14 @@ using Xunit;
 
 namespace file_upload_v2019.Tests
 {
-    public class LocaleFileTests
+    public class LocalFileTests
     {
         [Fact]
         public void GetFileInfoCountsSizeMd5PagesAndWords()
         {
             string pdf = Hosts.MakePdf(new[] { "one two three", "four five six" }, new[] { "seven eight", "nine" });
 
-            var info = LocaleFile.getFileInfo(pdf);
+            var info = LocalFile.getFileInfo(pdf);
 
             Assert.Equal(new FileInfo(pdf).Length, info.file_size);
             Assert.Equal(Crypto.GetMD5HashFromFile(pdf), info.file_md5);
@@ -28,12 +28,12 @@ namespace file_upload_v2019.Tests
             Directory.CreateDirectory(Hosts.Files);
             File.WriteAllText(text, "a few words here");
 
-            var info = LocaleFile.getFileInfo(text);
+            var info = LocalFile.getFileInfo(text);
 
             Assert.Equal(16, info.file_size);
             Assert.Equal(0, info.pages);
             Assert.Equal(0, info.words);
-            Assert.Null(LocaleFile.getFileInfo(Path.Combine(Hosts.Files, "missing.pdf")));
+            Assert.Null(LocalFile.getFileInfo(Path.Combine(Hosts.Files, "missing.pdf")));
         }
     }
 }

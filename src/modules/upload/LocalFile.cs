@@ -8,7 +8,7 @@ namespace file_upload_v2019.modules.upload
     /// <summary>
     /// Builds the upload record for one local file: size, MD5 and, for PDFs, page and word counts.
     /// </summary>
-    public class LocaleFile
+    public class LocalFile
     {
         /// <summary>
         /// Returns the text after the first "@", so "a@b" gives "b"; with no "@" the result is "".

@@ -27,7 +27,6 @@ namespace file_upload_v2019.modules.components
                 using FileStream file = new System.IO.FileStream(fileName, FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                 MD5 md5 = new MD5CryptoServiceProvider();
                 byte[] retVal = md5.ComputeHash(file);
-                file.Close();
 
                 StringBuilder sb = new StringBuilder();
                 // Each byte becomes two lowercase hex digits, giving 32 characters.
@@ -44,40 +43,36 @@ namespace file_upload_v2019.modules.components
             }
         }
 
-        public static string EncodeStr(string ss)
+        public static string EncodeStr(string plainText)
         {
             // The key must encode to 16, 24 or 32 UTF-8 bytes to be a valid AES key. ECB uses no
             // IV, so equal input always gives equal output.
             string EncryptKey = "<32-character-encryption-key--->";
-            String Result = String.Empty;
             Byte[] Key = Encoding.UTF8.GetBytes(EncryptKey);
-            Byte[] sss = Encoding.UTF8.GetBytes(ss);
+            Byte[] plainBytes = Encoding.UTF8.GetBytes(plainText);
             RijndaelManaged RijndaelCipher = new RijndaelManaged();
             RijndaelCipher.Key = Key;
             RijndaelCipher.Mode = CipherMode.ECB;
             RijndaelCipher.Padding = PaddingMode.PKCS7;
             ICryptoTransform Encryptor = RijndaelCipher.CreateEncryptor();
-            Byte[] rtnArray = Encryptor.TransformFinalBlock(sss, 0, sss.Length);
-            Result = Convert.ToBase64String(rtnArray);
-            return Result;
+            Byte[] rtnArray = Encryptor.TransformFinalBlock(plainBytes, 0, plainBytes.Length);
+            return Convert.ToBase64String(rtnArray);
         }
 
-        public static string DecodeStr(string ss)
+        public static string DecodeStr(string cipherText)
         {
             string EncryptKey = "<32-character-encryption-key--->";
-            String Result = String.Empty;
             Byte[] Key = Encoding.UTF8.GetBytes(EncryptKey);
             // Input must be Base64 from EncodeStr; other text throws a FormatException or
             // CryptographicException that is not caught here.
-            Byte[] sss = Convert.FromBase64String(ss);
+            Byte[] cipherBytes = Convert.FromBase64String(cipherText);
             RijndaelManaged RijndaelCipher = new RijndaelManaged();
             RijndaelCipher.Key = Key;
             RijndaelCipher.Mode = CipherMode.ECB;
             RijndaelCipher.Padding = PaddingMode.PKCS7;
             ICryptoTransform Decryptor = RijndaelCipher.CreateDecryptor();
-            Byte[] rtnArray = Decryptor.TransformFinalBlock(sss, 0, sss.Length);
-            Result = Encoding.UTF8.GetString(rtnArray);
-            return Result;
+            Byte[] rtnArray = Decryptor.TransformFinalBlock(cipherBytes, 0, cipherBytes.Length);
+            return Encoding.UTF8.GetString(rtnArray);
         }
     }
 }

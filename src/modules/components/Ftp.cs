@@ -42,8 +42,7 @@ namespace file_upload_v2019.modules.components
                     // The root is prefixed and backslashes become "/", so callers pass paths
                     // relative to the root in Windows form.
                     string remotePath = prefix.FtpConfigure.root + remoteDirPath.Replace("\\", "/");
-                    var value = rt.ftpClient.DirectoryExists(remotePath);
-                    return value;
+                    return rt.ftpClient.DirectoryExists(remotePath);
                 }
                 catch (Exception ex)
                 {
@@ -129,10 +128,10 @@ namespace file_upload_v2019.modules.components
                 Logger.log("上传成功");
                 return "";
             }
-            catch (Exception inner)
+            catch (Exception ex)
             {
-                Logger.log("上传失败, " + inner.Message);
-                return inner.Message;
+                Logger.log("上传失败, " + ex.Message);
+                return ex.Message;
             }
         }
     }

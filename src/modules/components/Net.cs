@@ -67,9 +67,9 @@ namespace file_upload_v2019.modules.components
                     requestStream.Close();
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                return "请求失败: " + ex2.Message;
+                return "请求失败: " + ex.Message;
             }
             try
             {
@@ -80,10 +80,10 @@ namespace file_upload_v2019.modules.components
                     result = streamReader.ReadToEnd();
                 }
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
-                Logger.log("获取响应异常, " + ex3.Message);
-                result = ex3.Message;
+                Logger.log("获取响应异常, " + ex.Message);
+                result = ex.Message;
             }
             return result;
         }

@@ -22,7 +22,7 @@ namespace file_upload_v2019.modules.components
         public Pdf() { }
         public Pdf(string path)
         {
-            isPdfInUse = false; ;
+            isPdfInUse = false;
             if (!File.Exists(path))
             {
                 // A missing or unreadable file leaves every count at 0.
@@ -66,20 +66,16 @@ namespace file_upload_v2019.modules.components
 
         internal int GetPages()
         {
-            int pages = -1;
-            pages = pr.NumberOfPages;
-            return pages;
+            return pr.NumberOfPages;
         }
 
         internal int GetPdfWordsLength()
         {
-            int num = -1;
             string pdfContentAll = GetAllContent();
             // Words are runs split on any whitespace, spaces and newlines alike; text with
             // nothing extracted gives -1.
-            num = string.IsNullOrEmpty(pdfContentAll) ?
+            return string.IsNullOrEmpty(pdfContentAll) ?
                 -1 : pdfContentAll.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Length;
-            return num;
         }
 
         internal string GetAllContent()

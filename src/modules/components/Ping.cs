@@ -30,7 +30,7 @@ namespace file_upload_v2019.modules.components
             // IPAddress.Parse accepts only a literal address here, so a host name throws a
             // FormatException rather than being resolved.
             IPEndPoint iep1 = new IPEndPoint(IPAddress.Parse(host), 0);   //host是传递的目的主机ip
-            EndPoint ep = (EndPoint)iep1;  // 创建一个EndPoint端点类
+            EndPoint ep = iep1;  // 创建一个EndPoint端点类
 
             string ipaddress;
             ip_entry = Dns.GetHostEntry(Dns.GetHostName());
@@ -40,7 +40,7 @@ namespace file_upload_v2019.modules.components
             // The local IPv4 endpoint is only a holder for ReceiveFrom, which overwrites it with
             // the address of whichever host replied.
             IPEndPoint ipeSender = new IPEndPoint(IPAddress.Parse(ipaddress), 0); //当地主机IP地址，任何
-            EndPoint tmpIpEndPointSender = (EndPoint)ipeSender;
+            EndPoint tmpIpEndPointSender = ipeSender;
 
 
             //创建 ICMP 包头
@@ -49,9 +49,9 @@ namespace file_upload_v2019.modules.components
             IcmpPacket icmp_pkt = new IcmpPacket();//包头 封装
             icmp_pkt.Type = ICMP_ECHO;//8 回射
             icmp_pkt.SubCode = 0;
-            icmp_pkt.CheckSum = UInt16.Parse("0");
-            icmp_pkt.Identifier = UInt16.Parse("45");
-            icmp_pkt.SequenceNumber = UInt16.Parse("0");
+            icmp_pkt.CheckSum = 0;
+            icmp_pkt.Identifier = 45;
+            icmp_pkt.SequenceNumber = 0;
             int PingData = 24;//数据长度
             icmp_pkt.Data = new Byte[PingData];
 
@@ -123,7 +123,7 @@ namespace file_upload_v2019.modules.components
                 // ReceiveFrom gives up after the 1000 ms receive timeout when nothing arrives.
                 try
                 {
-                    PacketSize = socket.ReceiveFrom(ReceiveBuffer, 256, SocketFlags.None, ref tmpIpEndPointSender);
+                    PacketSize = socket.ReceiveFrom(ReceiveBuffer, ReceiveBuffer.Length, SocketFlags.None, ref tmpIpEndPointSender);
                 }
                 catch (SocketException e) when (e.SocketErrorCode == SocketError.TimedOut)
                 {
@@ -168,7 +168,6 @@ namespace file_upload_v2019.modules.components
 
             while (size > 0)
             {
-                UInt16 a = buffer[index];
                 cksum += buffer[index]; //累加数据
                 index += 1; //数组下标加1
                 size -= 1;
@@ -185,7 +184,6 @@ namespace file_upload_v2019.modules.components
         // 将icmp包写入byte[]并返回写入的长度
         private static int Serialize(IcmpPacket packet, Byte[] Buffer, int PacketSize, int PingData)
         {
-            int cbReturn = 0;
             int Index = 0;
             // 转换数据类型
             Byte[] b_type = new Byte[1] { packet.Type };
@@ -219,11 +217,9 @@ namespace file_upload_v2019.modules.components
             // the buffer size passed in.
             if (Index != PacketSize)/*这应该总是正确的*/
             {
-                cbReturn = -1;
-                return cbReturn;
+                return -1;
             }
-            cbReturn = Index;
-            return cbReturn;  //返回值 传送数据的长度
+            return Index;  //返回值 传送数据的长度
         }
         /// <summary>
         /// Field order matches the ICMP echo header layout that Serialize writes byte by byte.

@@ -16,11 +16,7 @@ namespace file_upload_v2019.modules.components
             jsonSerializerSettings.NullValueHandling = NullValueHandling.Ignore;
             jsonSerializerSettings.DefaultValueHandling = DefaultValueHandling.Ignore;
 
-            string ret = JsonConvert.SerializeObject(
-                obj
-                ,jsonSerializerSettings);
-
-            return ret;
+            return JsonConvert.SerializeObject(obj, jsonSerializerSettings);
         }
 
         public static List<T> IntoList<T>(string str)
@@ -31,8 +27,7 @@ namespace file_upload_v2019.modules.components
             {
                 return null;
             }
-            List<T> ret = JsonConvert.DeserializeObject<List<T>>(str);
-            return ret;
+            return JsonConvert.DeserializeObject<List<T>>(str);
         }
         public static T From<T>(string str)
         {
@@ -42,8 +37,7 @@ namespace file_upload_v2019.modules.components
                 // false for value types.
                 return default(T);
             }
-            T ret = JsonConvert.DeserializeObject<T>(str);
-            return ret;
+            return JsonConvert.DeserializeObject<T>(str);
 
         }
     }

@@ -73,8 +73,7 @@ namespace file_upload_v2019.modules
             if(cb.SelectedIndex > 0)
             {
                 var cbi = cb.SelectedItem as ComboBoxItem;
-                string text = cbi.text;
-                rt.search_field_name = text;
+                rt.search_field_name = cbi.text;
             } else
             {
                 rt.search_field_name = "";
@@ -87,8 +86,7 @@ namespace file_upload_v2019.modules
             if (cb.SelectedIndex > 0)
             {
                 var cbi = cb.SelectedItem as ComboBoxItem;
-                string text = cbi.text;
-                rt.search_field_logic = text;
+                rt.search_field_logic = cbi.text;
             }
             else
             {
@@ -158,7 +156,6 @@ namespace file_upload_v2019.modules
         internal static void listView1_VirtualItemsSelectionRangeChanged(object sender, ListViewVirtualItemsSelectionRangeChangedEventArgs e)
         {
             if (rt.working) return;
-            ListView lv = sender as ListView;
             if (!e.IsSelected) return;
             List<int> list = new List<int>();
             for (int i = e.StartIndex; i <= e.EndIndex; i++)

@@ -6,11 +6,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
-using JsonConvert = Newtonsoft.Json.JsonConvert;
 using Uri = file_upload_v2019.prefix.Uri;
 using Net = file_upload_v2019.modules.components.Net;
 using Strings = file_upload_v2019.modules.components.Strings;
-using Console = System.Console;
 
 namespace file_upload_v2019.modules.fetch
 {

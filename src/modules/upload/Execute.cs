@@ -117,8 +117,7 @@ namespace file_upload_v2019.modules.upload
         {
             if (!r.allowForceUpload)
             {
-                CheckMd5ExistResult isNotDup = fetch.Duplicate.checkDuplicate(fi.file_md5);
-                return isNotDup;
+                return fetch.Duplicate.checkDuplicate(fi.file_md5);
             }
             Logger.log("强制上传，不检查md5重复");
             return null;
@@ -180,8 +179,7 @@ namespace file_upload_v2019.modules.upload
                     id=r.id,field_name="process_json",subfield_name="dl_status",table_name=rt.table,value = r.dl_status
                 }
             };
-            string err3 = updateFields(updateFieldList);
-            return err3;
+            return updateFields(updateFieldList);
         }
 
         private static string uploadToSharePath(uploadFileInfo fi)
@@ -215,8 +213,7 @@ namespace file_upload_v2019.modules.upload
             List<UpdateField> l = getNeedUpdateFields(fi, r);
             if (l != null && l.Count > 0)
             {
-                string err = updateFields(l);
-                return err;
+                return updateFields(l);
             }
             else
             {
@@ -429,9 +426,7 @@ namespace file_upload_v2019.modules.upload
         {
             try
             {
-                long length = new FileInfo(url).Length;
-                int size = (int) length;
-                return size;
+                return (int)new FileInfo(url).Length;
             }
             catch (Exception)
             {
@@ -448,7 +443,6 @@ namespace file_upload_v2019.modules.upload
             bool found = false;
             foreach (KeyValuePair<string, object> fi in (IDictionary<string, object>)dyna)
             {
-                string name = fi.Key + ": " + fi.Value?.ToString(); // Name: Value
                 if (fi.Key == fieldName)
                 {
                     found = true;

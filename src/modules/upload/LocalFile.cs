@@ -43,8 +43,7 @@ namespace file_upload_v2019.modules.upload
 
                 // An unreadable file yields "" here rather than an exception, so the record can
                 // still carry an empty checksum.
-                var md5 = Crypto.GetMD5HashFromFile(path);
-                fi.file_md5 = md5;
+                fi.file_md5 = Crypto.GetMD5HashFromFile(path);
 
                 // A PDF that fails to parse still returns the record, with pages and words left at
                 // their defaults.

@@ -36,8 +36,7 @@ namespace file_upload_v2019.modules.upload
 
         public string up(uploadFileInfo fi)
         {
-            string result = Ftp.upload(fi.local_path, fi.remote_rel_path);
-            return result;
+            return Ftp.upload(fi.local_path, fi.remote_rel_path);
         }
     }
 }

@@ -31,19 +31,13 @@ namespace file_upload_v2019.modules
                 }
                 Directory.CreateDirectory(Path.GetDirectoryName(logFile));
                 LogFile = logFile;
-                // A file that can't be opened now is opened again by the next call.
+            }
+            // A file that can't be opened now is opened again by the next call.
+            if (swLogger == null) {
                 try
                 {
                     swLogger = new StreamWriter(logFile, true);
                 } catch { }
-            } else
-            {
-                if (swLogger == null) {
-                    try
-                    {
-                        swLogger = new StreamWriter(logFile, true);
-                    } catch { }
-                }
             }
             try
             {

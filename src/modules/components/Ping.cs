@@ -155,7 +155,6 @@ namespace file_upload_v2019.modules.components
             }
             // Only reached if the loop exits without returning, which the shown returns never
             // allow.
-            socket.Close();
             return "";
         }
 
